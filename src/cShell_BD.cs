@@ -46,6 +46,7 @@ namespace clShell
             if (lngErr > 0L)
                 return;
             //
+            wlambda = Math.Pow(twPhysProp.MUL / twPhysProp.MULw, 0.14d);
             wHTCsh = wJi * twPhysProp.CPL * ShFR * Math.Pow(twPhysProp.Prmu, 0.0d) * wlambda;
             //
             //

@@ -152,7 +152,7 @@ namespace clShell
         /// <param name="PLTpitch"> Tube Pitch in baffle (m)</param>
         /// <param name="lngErr">Error code</param>
         /// <param name="sErrMsg">Error Massege. If empty, then no error occured</param>
-        public static void Get_Pitchs(int TubeDisposition, double Ltp, double PPTpitch, double PLTpitch, ref long lngErr, ref string sErrMsg)
+        public static void Get_Pitchs(int TubeDisposition, double Ltp, ref double PPTpitch, ref double PLTpitch, ref long lngErr, ref string sErrMsg)
         {
             // Clearing the error code first means a caller never sees a code left over from an
             // earlier call.
