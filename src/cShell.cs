@@ -277,6 +277,8 @@ namespace clShell
             //
             if (flBaf[90] < 0.0f)
                 BafDat.Lfbcb = 0.0d;
+            else
+                BafDat.Lfbcb = flBaf[90];
             //
             if (Math.Round(flBaf[91] - A1, 3) != 0.0d)
                 BafDat.Lbc = A1;
@@ -285,6 +287,8 @@ namespace clShell
             //
             if (flBaf[92] < 0.0f)
                 BafDat.Lcblb = 0.0d;
+            else
+                BafDat.Lcblb = flBaf[92];
             //
             if (Math.Round(flBaf[93] - A3, 3) != 0.0d)
                 BafDat.Llbts = A3;
@@ -533,9 +537,9 @@ namespace clShell
             }
            
             //Calculate maximum flow rate
+            Vel1 = Math.Sqrt(3425.0d / ro);
             if (ShFRmax <= 0.0d)
             {//reSUPE output value has not yet been evaluated
-                Vel1 = Math.Sqrt(3425.0d / ro);
                 Vel2 = Math.Sqrt(2560.0d / ro);
                 ShFR1 = (Math.PI * Math.Pow(NozData.Din, 2.0d) / 4.0d); //NOZZLE1 AREA
                 ShFR1 = Vel1 * ShFR1; //COMPARISON

@@ -122,8 +122,10 @@ namespace clShell.Tests
         public void GetLimitFlowRates_MaxIsSmallerLimitOrGiven(double sCross, double maxIn, double max)
         {
             double wMax = maxIn, wMin = 0; long lngErr = 0; string sErrMsg = "";
-            cShell.GetLimitFlowRates(ref wMax, ref wMin, 9999, new cFluidPP { ROL = 1000 }, new cNozzle { Din = 0.1 }, sCross, 20, ref lngErr, ref sErrMsg);
+            cNozzle noz = new cNozzle { Din = 0.1 };
+            cShell.GetLimitFlowRates(ref wMax, ref wMin, 9999, new cFluidPP { ROL = 1000 }, noz, sCross, 20, ref lngErr, ref sErrMsg);
             Assert.Equal(max, wMax, 6);
+            Assert.Equal(Math.Sqrt(3.425), noz.velMax, 6);
             Assert.Equal(0.4 * sCross, wMin, 6);
         }
 

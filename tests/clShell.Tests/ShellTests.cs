@@ -70,16 +70,16 @@ namespace clShell.Tests
 
             float[] flBaf = new float[119];
             flBaf[45] = 1; flBaf[54] = 3; flBaf[55] = 0.2f; flBaf[87] = 6; flBaf[95] = 0.005f;
-            flBaf[117] = 0.535f; flBaf[118] = 0.2f;
+            flBaf[90] = 0.05f; flBaf[92] = 0.02f; flBaf[117] = 0.535f; flBaf[118] = 0.2f;
             // First span: max(0.535 + 0 + 0.015, 2.77 / 7) = 0.55; central (2.77 - 1.1) / 5 = 0.334.
-            cBAFFLEData baf = new cBAFFLEData { Lfbcb = 0.05 };
+            cBAFFLEData baf = new cBAFFLEData();
             cShell.AssignBaffleData(baf, flBaf, true);
             Assert.Equal(6, baf.Nb);
             Assert.Equal(0.005, baf.Th, 4);
             Assert.Equal(0.55, baf.Ltsfb, 4);
             Assert.Equal(0.334, baf.Lbc, 4);
             Assert.Equal(0.55, baf.Llbts, 4);
-            Assert.Equal(0.0 + 0.55, baf.Lbi, 4);
+            Assert.Equal(0.02 + 0.55, baf.Lbi, 4);
             Assert.Equal(0.55 + 0.05, baf.Lbo, 4);
         }
 
@@ -110,6 +110,7 @@ namespace clShell.Tests
             Assert.Equal(0, d.lngErr);
             Assert.True(h0 > 0 && !double.IsInfinity(h0), h0.ToString());
             Assert.Equal(0.55 + 0.72 * 0.8, d.Alfa.BD_JC, 6);
+
         }
 
         [Fact]
