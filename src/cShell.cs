@@ -83,7 +83,7 @@ namespace clShell
                 switch (iHTCsh)
                 {
                     case 0:
-                        cHTC_BD.CalcHTCSh_BD(boFinnedTube, twPhysProp, TubeDisposition, tShell, tModel, tBaffle, tAlfa, ref lngErr, ref sErrMsg);
+                        cHTC_BD.CalcHTCSh_BD(shVFR, boFinnedTube, twPhysProp, TubeDisposition, tShell, tModel, tBaffle, tAlfa, ref lngErr, ref sErrMsg);
                         break;
                     case 1:
                         cHTC_Lq_SQD.CalcHTCSh_SQD(shVFR, twPhysProp, tShell.Dsi, tModel, tAlfa, ref lngErr, ref sErrMsg);

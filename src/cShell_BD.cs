@@ -16,7 +16,7 @@ namespace clShell
         /// Multiplies the ideal-bank coefficient by the correction factors JC, JL, JB, JR and JS.
         /// It returns as soon as any factor reports lngErr &gt; 0, leaving tAlfa unchanged.
         /// </summary>
-        public static void CalcHTCSh_BD(bool boFinnedTube, cFluidPP twPhysProp, int TubeDisposition, cSHELLData tShell, cBUNDLEData tModel, cBAFFLEData tBaffle, cHTCData tAlfa, ref long lngErr, ref string sErrMsg)
+        public static void CalcHTCSh_BD(double shVFR, bool boFinnedTube, cFluidPP twPhysProp, int TubeDisposition, cSHELLData tShell, cBUNDLEData tModel, cBAFFLEData tBaffle, cHTCData tAlfa, ref long lngErr, ref string sErrMsg)
         {
 
             double wHTCsh = (-1.0000000409184788e35d);
@@ -36,8 +36,7 @@ namespace clShell
 
             //
             LtpL = tShell.Ltp;
-            ShFR = 160.0d; //Kn2.19
-            tModel.tGeo.Dreq = 0.0074;//Kn2.31
+            ShFR = shVFR * twPhysProp.ROL / tModel.tGeo.Sm; //cross-flow mass flux (kg/m2.s)
             REs = ShFR * tModel.tGeo.Dreq / twPhysProp.MUL;
             //
             wJi = Get_Ji(LtpL, tModel.tGeo.Dreq, REs, boFinnedTube, TubeDisposition, ref lngErr, ref sErrMsg);
@@ -47,7 +46,7 @@ namespace clShell
                 return;
             //
             wlambda = Math.Pow(twPhysProp.MUL / twPhysProp.MULw, 0.14d);
-            wHTCsh = wJi * twPhysProp.CPL * ShFR * Math.Pow(twPhysProp.Prmu, 0.0d) * wlambda;
+            wHTCsh = wJi * twPhysProp.CPL * ShFR * Math.Pow(twPhysProp.Prmu, -2.0d / 3.0d) * wlambda;
             //
             //
             wJC = Get_JC(tModel.tGeo.Fc, tBaffle.Bc, ref lngErr, ref sErrMsg);
@@ -252,7 +251,7 @@ namespace clShell
                 {
                     temp04 = 1.25d;
                 }
-                res1 = Math.Exp(-temp04 * temp01 * (1.0d - Math.Pow((2.0d * temp02), 0.0d)));
+                res1 = Math.Exp(-temp04 * temp01 * (1.0d - Math.Pow((2.0d * temp02), 1.0d / 3.0d)));
             }
             else
             {
@@ -270,7 +269,7 @@ namespace clShell
             //
             if (REs < 100.0d)
             {
-                m = 0.0d;
+                m = 1.0d / 3.0d;
             }
             else
             {

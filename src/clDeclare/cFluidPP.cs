@@ -42,8 +42,8 @@ namespace clDeclare
         /// </summary>
         public double Freeze;
         /// <summary>
-        /// Prandtl number viscosity correction (-)
+        /// Prandtl number of the bulk liquid, CPL * MUL / CTL (-)
         /// </summary>
-        public double Prmu;
+        public double Prmu { get { return CPL * MUL / CTL; } }
     }
 }

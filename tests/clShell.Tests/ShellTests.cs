@@ -111,6 +111,15 @@ namespace clShell.Tests
             Assert.True(h0 > 0 && !double.IsInfinity(h0), h0.ToString());
             Assert.Equal(0.55 + 0.72 * 0.8, d.Alfa.BD_JC, 6);
 
+            // G = 0.01 x 1000 / Sm 0.024 = 416.67, Re = G x 0.02 / 1e-3 = 8333, Ji = 0.0098379,
+            // Pr = 6.967; JB = exp(-1.25 x 0.25 x (1 - 0.4^(1/3))) = 0.92104; JL 0.76918, JS 0.97791.
+            d = new Design();
+            d.Model.tGeo.Sb = 0.006;
+            h0 = d.Htc(0, 9999);
+            Assert.Equal(0.02, d.Model.tGeo.Dreq, 9);
+            Assert.Equal(0.0098379, d.Alfa.BD_Ji, 7);
+            Assert.Equal(0.92104, d.Alfa.BD_JB, 5);
+            Assert.Equal(3664.388, h0, 3);
         }
 
         [Fact]
